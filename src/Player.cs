@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves up by a fixed step when the up arrow is pressed, only below maxHeight and only after
-/// HandleCollision has seen the object named "Floor".
+/// OnCollisionEnter has seen the object named "Floor".
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -37,7 +37,7 @@ public class Player : MonoBehaviour
     /// Re-arms canJump when the collided object's name is exactly "Floor"; any other name leaves it
     /// unchanged.
     /// </summary>
-    void HandleCollision(Collision collision)
+    void OnCollisionEnter(Collision collision)
     {
         Debug.Log("Collision");
         if (collision.transform.name == "Floor")
