@@ -92,7 +92,7 @@ public static class Game
             + $" slots {Alpha(One<AlphaA>())}/{Alpha(One<AlphaB>())}/{Alpha(One<AlphaC>())}"
             + $" Speed {osito.Speed} anim {osito.anim.speed} Salto {osito.anim.GetBool("Salto")} Daño {osito.anim.GetBool("Daño")}"
             + $" sounds {Played(osito.Sonidos)}/{Played(osito.Auch)}/{Played(osito.Points)}"
-            + $" velocity {osito.rb?.velocity.y ?? 0:0.##} parts {Count<PRobot>()} floor {Count<Piso>()} cans {Count<Obstaculo>()} clouds {Count<Nube>()}"
+            + $" velocity {osito.rb.velocity.y:0.##} parts {Count<PRobot>()} floor {Count<Piso>()} cans {Count<Obstaculo>()} clouds {Count<Nube>()}"
             + $" Player y {player.transform.position.y} velocity {player.GetComponent<Rigidbody>().velocity.y:0.##}";
     }
 
