@@ -24,8 +24,8 @@ public static class Game
     public static string Command(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 1 && Enum.TryParse(words[0], out KeyCode key))
-            Frame(null, key);
+        if (words.Length == 1 && Enum.GetNames<KeyCode>().Contains(words[0]))
+            Frame(null, Enum.Parse<KeyCode>(words[0]));
         else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
             Wait(seconds);
         else if (words.Length == 2 && words[0] == "touch" && words[1] == "Floor" && GameObject.Find("Player") != null)
