@@ -123,7 +123,7 @@ public static class Game
     static void BuildGameScene()
     {
         var osito = Make("Osito", "Osito", 0, 1);
-        var body = osito.AddComponent<Rigidbody2D>();
+        osito.AddComponent<Rigidbody2D>();
         var script = osito.AddComponent<Osito>();
         script.anim = osito.AddComponent<Animator>();
         script.Sonidos = osito.AddComponent<AudioSource>();
@@ -140,11 +140,12 @@ public static class Game
         (cans.Piso, cans.tiempomax) = (Prefab<Obstaculo>("BoteBasura", "BoteBasura"), 4);
         var floor = Spawner<GenerarPiso>(0);
         (floor.Piso, floor.tiempomax) = (Prefab<Piso>("Piso", "Piso"), 2);
+        var parts = (Prefab<PRobot>("Head", "Head"), Prefab<PRobot>("Body", "Body"), Prefab<PRobot>("Legs", "Legs"));
         var fondo = Spawner<GeneradorFondo>(3);
-        (fondo.head, fondo.body, fondo.legs) = (Prefab<PRobot>("Head", "Head"), Prefab<PRobot>("Body", "Body"), Prefab<PRobot>("Legs", "Legs"));
+        (fondo.head, fondo.body, fondo.legs) = parts;
         (fondo.tiempomin, fondo.tiempomax) = (1, 3);
         var inst = Spawner<Inst>(2);
-        (inst.head, inst.body, inst.legs) = (Prefab<PRobot>("Head", "Head"), Prefab<PRobot>("Body", "Body"), Prefab<PRobot>("Legs", "Legs"));
+        (inst.head, inst.body, inst.legs) = parts;
         (inst.tiempomin, inst.tiempomax) = (1, 4);
         var nubes = Spawner<MovNubes>(6);
         (nubes.Nube01, nubes.Nube02, nubes.Nube03) = (Prefab<Nube>("Nube01"), Prefab<Nube>("Nube02"), Prefab<Nube>("Nube03"));
