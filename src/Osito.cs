@@ -195,13 +195,12 @@ public class Osito : MonoBehaviour
             anim.SetBool("Daño", true);
 
         }
-        // The ending checks run in order; at score 10 or more FinalBueno loads first, and
-        // FinalMalo is requested on top of it.
+        // One ending per score band: Endgame below 5, FinalBueno from 5 to 9, FinalMalo from 10.
         if (collision.gameObject.tag == "BoteBasura" && Vidas <=0 && Puntuacion < 5)
         {
             Application.LoadLevel("Endgame");
         }
-        if (collision.gameObject.tag == "BoteBasura" && Vidas <= 0 && Puntuacion >= 5 )
+        if (collision.gameObject.tag == "BoteBasura" && Vidas <= 0 && Puntuacion >= 5 && Puntuacion < 10)
         {
             Application.LoadLevel("FinalBueno");
         }
