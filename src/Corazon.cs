@@ -7,15 +7,15 @@ using UnityEngine.UI;
 public class Corazon : MonoBehaviour
 {
     private Image image1;
-    private Osito Cora;
+    private Osito osito;
 
     public int Vida = 0;
     public Text VidaT;
     void Start()
     {
-        Cora = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
 
-        Vida = Cora.Vidas;
+        Vida = osito.Vidas;
 
         VidaT.text = Vida.ToString();
     }
@@ -24,7 +24,7 @@ public class Corazon : MonoBehaviour
     void Update()
     {
         // Read every frame because Osito lowers Vidas on each trash-can hit.
-        Vida = Cora.Vidas;
+        Vida = osito.Vidas;
 
         VidaT.text = Vida.ToString();
 
@@ -36,7 +36,7 @@ public class Corazon : MonoBehaviour
             c.a = 1f;
             image1.color = c;
             
-        if(Cora.Vidas == 2)
+        if(osito.Vidas == 2)
         {
 
             image1 = GetComponent<Image>();
@@ -45,7 +45,7 @@ public class Corazon : MonoBehaviour
             image1.color = c;
 
         }
-        if (Cora.Vidas == 1)
+        if (osito.Vidas == 1)
         {
 
             image1 = GetComponent<Image>();

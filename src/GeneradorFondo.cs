@@ -13,7 +13,7 @@ public class GeneradorFondo : MonoBehaviour
     public float tiempomax = 0.0f;
     public float tiempomin = 0.0f;
     public float spawntiempo = 0.0f;
-    private Osito TiempoGlobal;
+    private Osito osito;
     
     // Start is called before the first frame update
     void Start()
@@ -23,7 +23,7 @@ public class GeneradorFondo : MonoBehaviour
         SetRandomTime();
         tiempo = tiempomin;
 
-        TiempoGlobal = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
     }
 
     // Update is called once per frame
@@ -59,17 +59,17 @@ public class GeneradorFondo : MonoBehaviour
         
         // Checked from lowest to highest so the last match wins: a score of 5 gives a tiempomax of
         // 2.
-        if (TiempoGlobal.Puntuacion > 0)
+        if (osito.Puntuacion > 0)
         {
             tiempomax = 5.0f;
 
         }
-        if (TiempoGlobal.Puntuacion > 2)
+        if (osito.Puntuacion > 2)
         {
             tiempomax = 3.0f;
 
         }
-        if (TiempoGlobal.Puntuacion > 4)
+        if (osito.Puntuacion > 4)
         {
             tiempomax = 2.0f;
 

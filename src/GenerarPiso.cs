@@ -11,7 +11,7 @@ public class GenerarPiso : MonoBehaviour
     public float tiempomax = 0.0f;
     public float tiempomin = 0.0f;
 
-    private Osito TiempoGlobal;
+    private Osito osito;
    
     // Start is called before the first frame update
     void Start()
@@ -20,7 +20,7 @@ public class GenerarPiso : MonoBehaviour
          // Starting at tiempomin shortens the wait before the first segment.
          tiempo = tiempomin;
 
-        TiempoGlobal = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
     }
 
     // Update is called once per frame

@@ -14,14 +14,14 @@ public class MovNubes : MonoBehaviour
     public float tiempomin = 0.0f;
     public float spawntiempo = 0.0f;
 
-    private Osito TiempoGlobal;
+    private Osito osito;
 
     // Start is called before the first frame update
     void Start()
     {
         SetRandomTime();
         tiempo = tiempomin;
-        TiempoGlobal = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
     }
 
     // Update is called once per frame
@@ -60,17 +60,17 @@ public class MovNubes : MonoBehaviour
             }
         }
         // Later thresholds override earlier ones: after 60 seconds tiempomax is 1.
-        if (TiempoGlobal.TiempoGeneral > 30)
+        if (osito.TiempoGeneral > 30)
         {
             tiempomax = 5.0f;
 
         }
-        if (TiempoGlobal.TiempoGeneral > 40)
+        if (osito.TiempoGeneral > 40)
         {
             tiempomax = 2.0f;
 
         }
-        if (TiempoGlobal.TiempoGeneral > 60)
+        if (osito.TiempoGeneral > 60)
         {
             tiempomax = 1.0f;
 

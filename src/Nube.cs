@@ -10,7 +10,7 @@ public class Nube : MonoBehaviour
     public float Tiempo;
     public float Vel;
 
-    private Osito TiempoGlobal;
+    private Osito osito;
 
     Collider2D m_Collider;
 
@@ -19,7 +19,7 @@ public class Nube : MonoBehaviour
     {
         Vel = -0.2f;
 
-        TiempoGlobal = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
 
         //Fetch the Collider component from the GameObject
         m_Collider = GetComponent<Collider2D>();
@@ -42,23 +42,23 @@ public class Nube : MonoBehaviour
 
 
         // Ordered ascending so the highest passed threshold wins; at 45 seconds Vel is -1.5.
-        if (TiempoGlobal.TiempoGeneral > 10)
+        if (osito.TiempoGeneral > 10)
         {
             Vel = -0.5f;
         }
-        if (TiempoGlobal.TiempoGeneral > 20)
+        if (osito.TiempoGeneral > 20)
         {
             Vel = -0.8f;
         }
-        if (TiempoGlobal.TiempoGeneral > 30)
+        if (osito.TiempoGeneral > 30)
         {
             Vel = -1f;
         }
-        if (TiempoGlobal.TiempoGeneral > 40)
+        if (osito.TiempoGeneral > 40)
         {
             Vel = -1.5f;
         }
-        if (TiempoGlobal.TiempoGeneral > 60)
+        if (osito.TiempoGeneral > 60)
         {
             Vel = -2f ;
         }

@@ -12,7 +12,7 @@ public class Obstaculo : MonoBehaviour
 
     
    
-    private Osito Velocidad;
+    private Osito osito;
     
     
     Collider2D m_Collider;
@@ -22,7 +22,7 @@ public class Obstaculo : MonoBehaviour
     {
         Vel = -1;
 
-        Velocidad = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
      
         //Fetch the Collider component from the GameObject
         m_Collider = GetComponent<Collider2D>();
@@ -43,24 +43,24 @@ public class Obstaculo : MonoBehaviour
 
         // The time rule is checked first so a score of 2 or more overrides it; a score of 10 gives
         // -7.
-        if (Velocidad.TiempoGeneral > 10)
+        if (osito.TiempoGeneral > 10)
         {
             Vel = -2f;
         }
 
-        if (Velocidad.Puntuacion >= 2)
+        if (osito.Puntuacion >= 2)
         {
             Vel = -3f;
         }
-        if (Velocidad.Puntuacion >= 5)
+        if (osito.Puntuacion >= 5)
         {
             Vel = -4f;
         }
-        if (Velocidad.Puntuacion >= 8)
+        if (osito.Puntuacion >= 8)
         {
             Vel = -5f;
         }
-        if (Velocidad.Puntuacion >= 10)
+        if (osito.Puntuacion >= 10)
         {
             Vel = -7f;
         }

@@ -11,7 +11,7 @@ public class PRobot : MonoBehaviour
     public float Tiempo;
     public float Vel;
 
-    private Osito Velocidad;
+    private Osito osito;
 
     // Start is called before the first frame update
     void Start()
@@ -20,7 +20,7 @@ public class PRobot : MonoBehaviour
 
       
         
-        Velocidad = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
     }
 
     // Update is called once per frame
@@ -35,24 +35,24 @@ public class PRobot : MonoBehaviour
             Destroy(this.gameObject);
         }
 
-        if (Velocidad.TiempoGeneral > 10)
+        if (osito.TiempoGeneral > 10)
         {
             Vel = -2f;
         }
 
-        if (Velocidad.Puntuacion >= 2)
+        if (osito.Puntuacion >= 2)
         {
             Vel = -3f;
         }
-        if (Velocidad.Puntuacion >= 5)
+        if (osito.Puntuacion >= 5)
         {
             Vel = -4f;
         }
-        if (Velocidad.Puntuacion >= 8)
+        if (osito.Puntuacion >= 8)
         {
             Vel = -5f;
         }
-        if (Velocidad.Puntuacion >= 10)
+        if (osito.Puntuacion >= 10)
         {
             Vel = -7f;
         }

@@ -9,7 +9,7 @@ public class Piso : MonoBehaviour
 
     public float Tiempo;
     public float Vel;
-    private Osito Velocidad;
+    private Osito osito;
 
     
     // Start is called before the first frame update
@@ -17,7 +17,7 @@ public class Piso : MonoBehaviour
     {
         Vel = -1f;
 
-        Velocidad = GameObject.Find("Osito").GetComponent<Osito>();
+        osito = GameObject.Find("Osito").GetComponent<Osito>();
     }
 
     // Update is called once per frame
@@ -34,24 +34,24 @@ public class Piso : MonoBehaviour
 
         // Must match the Obstaculo and PRobot steps, or the floor slides relative to objects
         // standing on it.
-        if (Velocidad.TiempoGeneral > 10)
+        if (osito.TiempoGeneral > 10)
         {
             Vel = -2f;
         }
 
-        if (Velocidad.Puntuacion >= 2)
+        if (osito.Puntuacion >= 2)
         {
             Vel = -3f;
         }
-        if (Velocidad.Puntuacion >= 5)
+        if (osito.Puntuacion >= 5)
         {
             Vel = -4f;
         }
-        if (Velocidad.Puntuacion >= 8)
+        if (osito.Puntuacion >= 8)
         {
             Vel = -5f;
         }
-        if (Velocidad.Puntuacion >= 10)
+        if (osito.Puntuacion >= 10)
         {
             Vel = -7f;
         }
