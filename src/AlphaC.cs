@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public class AlphaC : MonoBehaviour
 {
     // Start is called before the first frame update
-    private Image image1;
+    private Image image;
     private Osito Piezas;
     void Start()
     {
@@ -19,20 +19,20 @@ public class AlphaC : MonoBehaviour
     {
         // Alpha is reset to 0.5 every frame, so the slot dims again once Osito clears Legs after
         // scoring.
-        image1 = GetComponent<Image>();
+        image = GetComponent<Image>();
 
-        Color c = image1.color;
+        Color c = image.color;
         c.a = .5f;
 
-        image1.color = c;
+        image.color = c;
         
         if (Piezas.Legs == true)
         {
-            image1 = GetComponent<Image>();
+            image = GetComponent<Image>();
 
             c.a = 1f;
 
-            image1.color = c;
+            image.color = c;
 
         }
     }

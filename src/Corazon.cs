@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Corazon : MonoBehaviour
 {
-    private Image image1;
+    private Image image;
     private Osito osito;
 
     public int Vida = 0;
@@ -30,29 +30,29 @@ public class Corazon : MonoBehaviour
 
        
             // Full alpha is the default, so zero or negative lives also show a full heart.
-            image1 = GetComponent<Image>();
+            image = GetComponent<Image>();
 
-            Color c = image1.color;
+            Color c = image.color;
             c.a = 1f;
-            image1.color = c;
+            image.color = c;
             
         if(osito.Vidas == 2)
         {
 
-            image1 = GetComponent<Image>();
+            image = GetComponent<Image>();
 
             c.a = .75f;
-            image1.color = c;
+            image.color = c;
 
         }
         if (osito.Vidas == 1)
         {
 
-            image1 = GetComponent<Image>();
+            image = GetComponent<Image>();
 
             c.a = .25f;
 
-            image1.color = c;
+            image.color = c;
 
         }
     }
